@@ -47,6 +47,8 @@ namespace updater_mt
         {
             try
             {
+                if (e.Cancelled || e.Error != null)
+                    throw new Exception("Download failed", e.Error);
                 Thread.Sleep(2000);
                 Process.Start("Multi-Tool.exe", "");
                 Process.GetCurrentProcess().Kill();
